@@ -128,11 +128,11 @@ public class DeadTrigger : MonoBehaviour {
 		}
 		else if (Application.loadedLevelName == "Level 12") 
 		{
-			ramptext.text = rampcount + "/3";
+			ramptext.text = rampcount + "/5";
 		}
 		else if (Application.loadedLevelName == "Level 13") 
 		{
-			ramptext.text = rampcount + "/5";
+			ramptext.text = rampcount + "/6";
 		}
 
 		else if (Application.loadedLevelName == "Level 14") 

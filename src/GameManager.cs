@@ -154,7 +154,7 @@ public class GameManager : MonoBehaviour
 		}
 
 
-		Debug.Log ("next=" + sec.next);
+		Debug.Log ("next=" + GameManager.nextpressed);
 		// Runs after the settings block, so sound[0] is left active whatever the setting; Update
 		// then re-syncs the icons on the next frame.
 		sound [0].SetActive (true);
@@ -230,7 +230,7 @@ public class GameManager : MonoBehaviour
 		if (Application.loadedLevelName == "Level 1") {
 			Debug.Log ("level is here" + LevelNum);
 			if (DeadTrigger.rampcount <= 3) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 				Debug.Log ("ramp genrate");
 
@@ -243,7 +243,7 @@ public class GameManager : MonoBehaviour
 			Debug.Log ("level is here" + LevelNum);
 			if (DeadTrigger.rampcount <= 5) {
 				Debug.Log ("ramp genrate");
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
 			} else {
@@ -256,7 +256,7 @@ public class GameManager : MonoBehaviour
 			Debug.Log ("level is here" + LevelNum);
 			Debug.Log("9ddddd for level 3 ramp");
 			if (DeadTrigger.rampcount <= 6) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 				Debug.Log ("9ddd   ramp genrate");
 
@@ -270,7 +270,7 @@ public class GameManager : MonoBehaviour
 			Debug.Log ("level is here" + LevelNum);
 			Debug.Log("9d one for level 4 ramp");
 			if (DeadTrigger.rampcount <= 7) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 				Debug.Log (" 9d tworamp genrate");
 
@@ -282,7 +282,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 5") {
 
 			if (DeadTrigger.rampcount <= 8) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -293,7 +293,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 6") {
 
 			if (DeadTrigger.rampcount <= 9) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -304,7 +304,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 7") {
 
 			if (DeadTrigger.rampcount <= 10) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -315,7 +315,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 8") {
 
 			if (DeadTrigger.rampcount <= 11) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -326,7 +326,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 9") {
 
 			if (DeadTrigger.rampcount <= 12) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -337,7 +337,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 10") {
 
 			if (DeadTrigger.rampcount <= 13) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -348,7 +348,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 11") {
 
 			if (DeadTrigger.rampcount <= 3) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -359,7 +359,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 12") {
 
 			if (DeadTrigger.rampcount <= 5) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -370,7 +370,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 13") {
 
 			if (DeadTrigger.rampcount <= 6) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -381,7 +381,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 14") {
 
 			if (DeadTrigger.rampcount <= 7) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -392,7 +392,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 15") {
 
 			if (DeadTrigger.rampcount <= 8) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -403,7 +403,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 16") {
 
 			if (DeadTrigger.rampcount <= 9) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -414,7 +414,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 17") {
 
 			if (DeadTrigger.rampcount <= 10) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -425,7 +425,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 18") {
 
 			if (DeadTrigger.rampcount <= 11) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -436,7 +436,7 @@ public class GameManager : MonoBehaviour
 		else if (Application.loadedLevelName == "Level 19") {
 
 			if (DeadTrigger.rampcount <= 12) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
 				player.BroadcastMessage ("ramptextshow", SendMessageOptions.DontRequireReceiver);
 
@@ -449,9 +449,9 @@ public class GameManager : MonoBehaviour
 			// Unlike the other levels, Level 20 writes the ramp counter text directly instead of
 			// broadcasting ramptextshow to the player.
 			if (DeadTrigger.rampcount <= 13) {
-				ramp.instance.rampGenrator ();
+				Hurdle_Generator.instance.Ramp ();
 				Debug.LogError ("ramp genrate");
-				DeadTrigger.instance.ramptext.text = DeadTrigger.rampcount + " 13";
+				DeadTrigger.instance.ramptext.text = DeadTrigger.rampcount + "/13";
 
 			} else {
 				Debug.Log ("Ramp Limit Over");
@@ -651,7 +651,7 @@ public class GameManager : MonoBehaviour
 			menupanel.SetActive (false);
 
 		} else if (Updatee) {
-			UIManager.instance.SelectLevel();
+			StoreManager.instance.selectinsurvivalmode();
 		}
 
 	}
