@@ -31,7 +31,7 @@ namespace UnityEngine
 		internal static bool building;
 		internal static readonly List<Due> invokes = new List<Due> (), destroys = new List<Due> ();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine> ();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo> ();
+		static readonly Dictionary<(System.Type, string, int), MethodInfo> methods = new Dictionary<(System.Type, string, int), MethodInfo> ();
 
 		public static void Press (string key) { Input.keys.Add (key.ToLowerInvariant ()); }
 
@@ -170,7 +170,7 @@ namespace UnityEngine
 		// Finds the method by name, private or public, taking no argument or the one given.
 		static bool Send (Object target, string name, object[] args)
 		{
-			string key = target.GetType ().FullName + "." + name + "/" + args.Length;
+			(System.Type, string, int) key = (target.GetType (), name, args.Length);
 			if (!methods.TryGetValue (key, out MethodInfo m)) {
 				for (System.Type t = target.GetType (); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
 					foreach (MethodInfo each in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
