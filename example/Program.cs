@@ -46,8 +46,18 @@ public static class Program
 		Engine.Frame ();
 	}
 
-	// Carries out one input line; an action is seen by the frame that follows it.
+	// Carries out one input line; a line with words missing or not numbers where numbers are due is skipped.
 	public static void Do (string line)
+	{
+		try {
+			Act (line);
+		} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is OverflowException) {
+			Console.WriteLine ("unknown line: " + line);
+		}
+	}
+
+	// An action is seen by the frame that follows it.
+	static void Act (string line)
 	{
 		string[] w = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0 || w [0].StartsWith ("#"))
@@ -63,7 +73,15 @@ public static class Program
 			Engine.Press (w [1]);
 			break;
 		case "touch":
-			Engine.Touch (Enum.Parse<TouchPhase> (w [1], true), float.Parse (w [2], CultureInfo.InvariantCulture), float.Parse (w [3], CultureInfo.InvariantCulture));
+			Engine.Touch (Enum.Parse<TouchPhase> (w [1], true), Number (w [2]), Number (w [3]));
+			break;
+		case "move":
+			Vector3 to = new Vector3 (Number (w [2]), Number (w [3]), Number (w [4]));
+			GameObject moved = GameObject.Find (w [1]);
+			if (moved == null)
+				Console.WriteLine ("nothing active named " + w [1]);
+			else
+				moved.transform.position = to;
 			break;
 		case "enter":
 		case "exit":
@@ -76,10 +94,16 @@ public static class Program
 				Engine.Frame ();
 			return;
 		case "show":
+			Console.WriteLine ("time scale " + Time.timeScale.ToString (CultureInfo.InvariantCulture));
 			for (int i = 1; i < w.Length; i++)
 				foreach (GameObject g in Engine.objects.FindAll (o => o.name == w [i])) {
 					Text text = g.GetComponent<Text> ();
-					Console.WriteLine (g.name + (g.activeInHierarchy ? " active" : " hidden") + (text ? " text=\"" + text.text + "\"" : "") + " at " + g.transform.position);
+					Transform t = g.transform;
+					Console.WriteLine (g.name + (g.activeInHierarchy ? " active" : " hidden") + (text ? " text=\"" + text.text + "\"" : "") + " at " + t.position
+						+ " rotation " + t.eulerAngles + " scale " + t.localScale + (t.parent ? " parent " + t.parent.name : ""));
+					foreach (Component c in g.GetComponents<Component> ())
+						if (!(c is Transform))
+							Console.WriteLine ("  " + c.GetType ().Name + Fields (c, ""));
 				}
 			return;
 		default:
@@ -95,6 +119,29 @@ public static class Program
 			return i;
 		if (float.TryParse (s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
 			return f;
+		return s;
+	}
+
+	static float Number (string s) { return float.Parse (s, CultureInfo.InvariantCulture); }
+
+	// The public fields that the Inspector shows, those with a plain value; a settings object by its own fields.
+	static string Fields (object o, string prefix)
+	{
+		string s = "";
+		foreach (FieldInfo f in o.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance)) {
+			Type t = f.FieldType;
+			object v = f.GetValue (o);
+			if (f.IsDefined (typeof(HideInInspector)))
+				continue;
+			if (t.IsPrimitive || t.IsEnum)
+				s += " " + prefix + f.Name + "=" + Convert.ToString (v, CultureInfo.InvariantCulture);
+			else if (t == typeof(string))
+				s += " " + prefix + f.Name + "=\"" + v + "\"";
+			else if (t == typeof(Sprite))
+				s += " " + prefix + f.Name + "=" + ((Sprite)v ? ((Sprite)v).name : "none");
+			else if (t.IsClass && t.IsSerializable && !t.IsArray && v != null)
+				s += Fields (v, prefix + f.Name + ".");
+		}
 		return s;
 	}
 

@@ -270,8 +270,7 @@ public class LevelTests : Game
 	public void Job33_FollowCameras ()
 	{
 		Played ();
-		O ("car").transform.position = new Vector3 (40, 3, 0);
-		Do ("wait 3");
+		Do ("move car 40 3 0", "wait 3");
 		Transform follow = O ("SmoothFollow").transform, look = O ("LookAt").transform;
 		Assert.Equal (40, follow.position.x, 2);
 		Assert.Equal (-10, follow.position.z, 2);
