@@ -235,7 +235,7 @@ public static class Program
 				f.SetValue (script, Value (type, name));
 				continue;
 			}
-			int count = name == "LockLevelBtn" || name == "Interect" ? 21 : name.StartsWith ("CrowsCameras") ? 3 : name == "sound" || name == "music" ? 2 : 1;
+			int count = name == "LockLevelBtn" || name == "Interect" ? 21 : name.StartsWith ("CrowsCameras") || name == "StartCars" ? 3 : name == "StartCarsPos" ? 6 : name == "sound" || name == "music" ? 2 : 1;
 			Array values = Array.CreateInstance (type, count);
 			for (int i = 0; i < count; i++)
 				values.SetValue (Value (type, name + i), i);

@@ -232,9 +232,9 @@ public class DeadTrigger : MonoBehaviour {
 
 	public void rewardedvideo()
 	{
-		// Only the prompt is hidden here; the respawn coroutine held in lastroutine keeps running
-		// and can still call levelend.
+		// The prompt's respawn coroutine is stopped too, so it cannot call levelend later.
 		CancelInvoke ("watchvideocall");
+		StopCoroutine (lastroutine);
 		GameManager.instance.watchvideo.SetActive (false);
 		levelfailed.SetActive (false);
 		Debug.Log ("rewarded video play");
@@ -676,13 +676,14 @@ public class DeadTrigger : MonoBehaviour {
 	}
 	/// <summary>
 	/// Clears the last hurdle hit and the last checkpoint touched and resumes at normal speed. Both
-	/// fields are assigned only in OnCollisionEnter, so a hurdle and a checkpoint must have been
-	/// hit before this runs.
+	/// fields are assigned only in OnCollisionEnter, so a hurdle must have been hit before this
+	/// runs; a checkpoint that was never touched is skipped.
 	/// </summary>
 	public void onvideocomplete(){
 		levelfailed.SetActive(false);
 		Time.timeScale = 1f;
-		checkpoint.SetActive(false);
+		if (checkpoint != null)
+			checkpoint.SetActive(false);
 		hurdel.SetActive(false);
 	}
 

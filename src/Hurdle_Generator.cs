@@ -50,7 +50,7 @@ public class Hurdle_Generator : MonoBehaviour
 	
 	void Awake()
 	{
-        if (Application.loadedLevelName == "Level 1" && Application.loadedLevelName == "Level 2")
+        if (Application.loadedLevelName == "Level 1" || Application.loadedLevelName == "Level 2")
         {
             StartCars[0].transform.position = new Vector3(-76.4f, -3.5f, Random.Range(StartCarsPos[0].transform.position.z, StartCarsPos[1].transform.position.z));
             StartCars[1].transform.position = new Vector3(-85f, -3.5f, Random.Range(StartCarsPos[2].transform.position.z, StartCarsPos[3].transform.position.z));

@@ -17,6 +17,7 @@ public class LevelTests : Game
 		PlayerPrefs.SetInt ("SelectedCar", 3);
 		Level (1);
 		Assert.True (On ("PlayerCar3"));
+		Assert.Equal (-76.4f, O ("StartCars0").transform.position.x);
 		Assert.Same (O ("car").transform, O ("Cemara").transform.parent);
 		Assert.Equal (1, DeadTrigger.rampcount);
 		Assert.False (C<Button> ("RampImage").enabled);
@@ -150,6 +151,9 @@ public class LevelTests : Game
 		Assert.True (On ("watchvideo"));
 		Do ("click car rewardedvideo");
 		Assert.False (On ("watchvideo") || On ("levelfailed"));
+		Played ();
+		Do ("hit car hurdel", "click car rewardedvideo", "click car onvideocomplete", "wait 6");
+		Assert.False (On ("hurdel") || On ("levelfailed"));
 	}
 
 	[Fact]

@@ -168,6 +168,11 @@ namespace UnityEngine
 			return c;
 		}
 
+		public void StopCoroutine (Coroutine routine)
+		{
+			Engine.coroutines.Remove (routine);
+		}
+
 		public static void print (object message) { Debug.Log (message); }
 	}
 
