@@ -664,6 +664,7 @@ public class DeadTrigger : MonoBehaviour {
 	public void reloadlevel()
 	{
 			Application.LoadLevel (Application.loadedLevel);
+			Time.timeScale = 1;
 	}
 
 	void StopGame()

@@ -208,8 +208,8 @@ public class LevelTests : Game
 			Do ("click GameManager Pause", reload);
 			Assert.False (car);
 			Assert.Equal ("Level 2", Application.loadedLevelName);
+			Assert.Equal (1f, Time.timeScale);
 		}
-		Assert.Equal (1f, Time.timeScale);
 		Do ("click GameManager Playy");
 		Assert.Equal ("Splash", Application.loadedLevelName);
 		Do ("wait 0.1", "click GameManager Home");
