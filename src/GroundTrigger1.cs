@@ -24,7 +24,7 @@ public class GroundTrigger1 : MonoBehaviour
 	
 	void Start()
 	{
-		Player       = GameObject.FindGameObjectWithTag("Player") as GameObject;
+		Player       = GameObject.FindGameObjectWithTag("Player");
 	}
 	void OnTriggerEnter(Collider other)
 	{

@@ -120,7 +120,7 @@ public class Hurdle_Generator : MonoBehaviour
 				if (BikeControl.instance)
 				{
 					GameObject rampclone;
-					rampclone = Instantiate(ramp, pos, ramp.transform.rotation) as GameObject;
+					rampclone = Instantiate(ramp, pos, ramp.transform.rotation);
 					rampPressed = true;
 			
 					Invoke("CameraSwitchBack", 2.0f);
@@ -133,7 +133,7 @@ public class Hurdle_Generator : MonoBehaviour
 				if (BikeControl.instance)
 				{
 					GameObject rampclone;
-					rampclone = Instantiate(ramp, pos, ramp.transform.rotation) as GameObject;
+					rampclone = Instantiate(ramp, pos, ramp.transform.rotation);
 					rampPressed = true;
 					Invoke("CameraSwitchBack", 2.0f);
 
